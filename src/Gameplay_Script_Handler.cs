@@ -107,8 +107,8 @@ public class Gameplay_Script_Handler : MonoBehaviour
         //HIDE BANNER NOW
         PlayerPrefs.SetInt("ChartBoastPart", 1);
         Debug.Log("Hide Banner and Log Screen Event Call Sent");
-        ConsoliGSSUtills.logScreen("User started playing : " + selectedLevel_Prefs);
-        ConsoliGSSUtills.hideBanner();
+        ConsoliPELDERIXUtills.logScreen("User started playing : " + selectedLevel_Prefs);
+        ConsoliPELDERIXUtills.hideBanner();
 
         // Levels are 1-based but totalLevels is indexed directly, so index 0 is never loaded and
         // the last level number equals the array length.
@@ -393,7 +393,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
         hide_all_game_play_buttons();
         pause_dailoug.SetActive(true);
 
-        ConsoliGSSUtills.showAd(3);
+        ConsoliPELDERIXUtills.showAd(3);
 
         // A tiny non-zero timeScale stands in for a pause; WaitForSeconds coroutines are stalled
         // during it.
@@ -450,7 +450,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
 		bikeSounds.SetActive(false);
         if (!level_complete_or_fail_event)
         {       
-            ConsoliGSSUtills.logScreen("User Failed LevelNo : " + selectedLevel_Prefs);
+            ConsoliPELDERIXUtills.logScreen("User Failed LevelNo : " + selectedLevel_Prefs);
                 level_complete_or_fail_event = true;
                 if (SoundManager_Script._instance != null)
                 {
@@ -473,7 +473,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
         if (!level_complete_or_fail_event)
         {
             level_complete_or_fail_event = true;
-                ConsoliGSSUtills.logScreen("User Completed LevelNo : " + selectedLevel_Prefs);
+                ConsoliPELDERIXUtills.logScreen("User Completed LevelNo : " + selectedLevel_Prefs);
 
                 // Unlocks the next level only when the level just beaten is the highest unlocked,
                 // so replaying older levels unlocks nothing.
@@ -547,7 +547,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
             displayAdsOnce = true;
                 PlayerPrefs.SetInt("ChartBoastPart", 1);
                 Debug.Log("Interstitial Call Sent Now Show Ad = Gameplay(Fail/Complete) Interstitial");
-                ConsoliGSSUtills.showAd(2);
+                ConsoliPELDERIXUtills.showAd(2);
         }
 
     }
