@@ -27,6 +27,7 @@ public void hitButton()
 if (done==false )
 {
 Instantiate(FireBall, gameObject.transform.GetChild(0).position, gameObject.transform.GetChild(0).rotation) ;
+StartCoroutine(onHold());
 }
 	
 }

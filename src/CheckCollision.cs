@@ -72,7 +72,7 @@ public class CheckCollision : MonoBehaviour {
 	
             }
 		}
-		// Such names also contain Final, so the completion branch below runs in the same call.
+		// Such names also contain Final, so the completion branch below is skipped for them.
 		if (transform.name.Contains("FinalObjLvl9") && other.transform.name.Equals("Collider"))
 		{
 			gameObject.SetActive(false);
@@ -80,7 +80,7 @@ public class CheckCollision : MonoBehaviour {
 		}
        
 
-        if (transform.name.Contains("Final") && other.transform.name.Equals("Collider"))
+        else if (transform.name.Contains("Final") && other.transform.name.Equals("Collider"))
 		{
 			gameObject.SetActive(false);
 			Gameplay_Script_Handler._instance.level_complete_dailoug();

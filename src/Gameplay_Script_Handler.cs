@@ -110,8 +110,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
         ConsoliPELDERIXUtills.logScreen("User started playing : " + selectedLevel_Prefs);
         ConsoliPELDERIXUtills.hideBanner();
 
-        // Levels are 1-based but totalLevels is indexed directly, so index 0 is never loaded and
-        // the last level number equals the array length.
+        // Levels are numbered from 1, so level N's object is totalLevels[N - 1].
         if (selectedLevel_Prefs <= totalLevels.Length)
         {
             loadNextLevel(selectedLevel_Prefs);
@@ -476,8 +475,8 @@ public class Gameplay_Script_Handler : MonoBehaviour
                 ConsoliPELDERIXUtills.logScreen("User Completed LevelNo : " + selectedLevel_Prefs);
 
                 // Unlocks the next level only when the level just beaten is the highest unlocked,
-                // so replaying older levels unlocks nothing.
-                if (PlayerPrefs.GetInt("Selected_level", 1) == PlayerPrefs.GetInt("unlockLevel", 1))
+                // so replaying older levels unlocks nothing, and only when there is a next level.
+                if (PlayerPrefs.GetInt("Selected_level", 1) == PlayerPrefs.GetInt("unlockLevel", 1) && PlayerPrefs.GetInt("unlockLevel", 1) < totalLevels.Length)
                 {
                     PlayerPrefs.SetInt("unlockLevel", PlayerPrefs.GetInt("unlockLevel", 1) + 1);
                     unlockedLevel_Prefs = PlayerPrefs.GetInt("unlockLevel", 1);
@@ -533,7 +532,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
     //LOAD THE SELECTED LEVEL
     void loadNextLevel(int levelNumber)
     {
-        totalLevels[levelNumber].SetActive(true);
+        totalLevels[levelNumber - 1].SetActive(true);
     }
 
     //SHOW AD LOGIC
