@@ -212,7 +212,7 @@ public static class Scenes
         g.MapOject = Make("MiniMap");
         g.MapOject.AddComponent<bl_MiniMap>();
 
-        g.Bike = Make("police bike robo transfarmar", player.gameObject);
+        g.Bike = Solid("police bike robo transfarmar", player.gameObject);
         g.Bike.transform.position = new Vector3(0, 0, -20);
         Trigger("Collider", g.Bike);
         g.FronConeBike = Solid("FrontCone", g.Bike);
