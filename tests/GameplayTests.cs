@@ -46,6 +46,7 @@ public class GameplayTests
         Assert.Equal("3", Get<Text>("Description").text);
         Run("wait 2");
         Assert.Equal("2", Get<Text>("Description").text);
+        Assert.True(On("Pause"));
         Assert.False(On("FireGroup"));
         Run("wait 6");
         Assert.True(Get<SWS.splineMove>("OpponentBike1").enabled && Get<SWS.splineMove>("OpponentBike2").enabled);
