@@ -9,11 +9,13 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using UnityStandardAssets.ImageEffects;
 
 public static class Program
 {
     const float FrameStep = 0.02f;
     static readonly List<GameObject[]> contacts = new List<GameObject[]>();
+    static readonly List<Action> arriving = new List<Action>();
 
     public static void Main(string[] args)
     {
@@ -32,6 +34,7 @@ public static class Program
     {
         Host.Reset();
         contacts.Clear();
+        arriving.Clear();
         Scenes.brand = brand;
         Host.AddScene(0, "Splash", Scenes.Splash);
         Host.AddScene(1, "MainMenu", Scenes.Menu);
@@ -87,22 +90,28 @@ public static class Program
                 break;
             case "enter":
                 if (!Colliders(a, out x, out y) || contacts.Any(c => c[0] == x && c[1] == y)) break;
-                contacts.Add(new[] { x, y });
-                Trigger("OnTriggerEnter", x, y);
+                Contact(() =>
+                {
+                    contacts.Add(new[] { x, y });
+                    Trigger("OnTriggerEnter", x, y);
+                });
                 break;
             case "exit":
                 if (!Colliders(a, out x, out y) || contacts.RemoveAll(c => c[0] == x && c[1] == y) == 0) break;
-                Trigger("OnTriggerExit", x, y);
+                Contact(() => Trigger("OnTriggerExit", x, y));
                 break;
             case "hit":
             case "unhit":
                 if (!Colliders(a, out x, out y)) break;
                 string message = a[0] == "hit" ? "OnCollisionEnter" : "OnCollisionExit";
-                Host.Send(x, message, new Collision(y));
-                Host.Send(y, message, new Collision(x));
+                Contact(() =>
+                {
+                    Host.Send(x, message, new Collision(y));
+                    Host.Send(y, message, new Collision(x));
+                });
                 break;
             case "particle":
-                if ((x = Find(a[1])) != null && (y = Find(a[2])) != null) Host.Send(x, "OnParticleCollision", y);
+                if ((x = Find(a[1])) != null && (y = Find(a[2])) != null) Contact(() => Host.Send(x, "OnParticleCollision", y));
                 break;
             case "call":
                 if ((x = Find(a[1])) != null) Host.Send(x, a[2], a.Skip(3).ToArray<object>());
@@ -111,6 +120,12 @@ public static class Program
                 if ((x = Find(a[1])) != null) x.transform.position = new Vector3(Number(a[2]), Number(a[3]), Number(a[4]));
                 break;
             case "show":
+                Console.WriteLine("time scale " + Format(Time.timeScale) + ", volume " + Format(AudioListener.volume));
+                if (a.Length > 1)
+                {
+                    if ((x = Find(a[1])) != null) Show(x.transform, "");
+                    break;
+                }
                 foreach (GameObject root in Host.objects.Where(o => o.transform.parent == null).ToList()) Show(root.transform, "");
                 break;
             case "prefs":
@@ -125,6 +140,11 @@ public static class Program
     static float Number(string text)
     {
         return float.Parse(text, CultureInfo.InvariantCulture);
+    }
+
+    static string Format(float number)
+    {
+        return number.ToString(CultureInfo.InvariantCulture);
     }
 
     /// <summary>
@@ -159,7 +179,15 @@ public static class Program
         Host.Send(y, message, x.GetComponent<Collider>());
     }
 
-    // Every frame, before Update; a contact ends silently when either side is gone or inactive.
+    // A new contact, delivered in the physics step of one frame, after the Start of every newly active behaviour.
+    static void Contact(Action deliver)
+    {
+        arriving.Add(deliver);
+        Host.Frame(FrameStep);
+    }
+
+    // Every frame, before Update: the stays, then the new contacts; a contact ends silently when either side is
+    // gone or inactive.
     static void Stay()
     {
         contacts.RemoveAll(c => !c[0].activeInHierarchy || !c[1].activeInHierarchy);
@@ -167,6 +195,8 @@ public static class Program
         {
             if (c[0].activeInHierarchy && c[1].activeInHierarchy) Trigger("OnTriggerStay", c[0], c[1]);
         }
+        foreach (Action deliver in arriving.ToArray()) deliver();
+        arriving.Clear();
     }
 
     static void Show(Transform t, string indent)
@@ -182,7 +212,46 @@ public static class Program
         if (image != null) line += " fill=" + image.fillAmount.ToString(CultureInfo.InvariantCulture);
         if (slider != null) line += " value=" + slider.value.ToString(CultureInfo.InvariantCulture);
         if (button != null && !button.interactable) line += " (not interactable)";
-        Console.WriteLine(line);
+        Console.WriteLine(line + Details(go));
         for (int i = 0; i < t.childCount; i++) Show(t.GetChild(i), indent + "  ");
+    }
+
+    // What else differs from the default: the pose, the look, the sound, the driving, the physics and each
+    // disabled behaviour.
+    static string Details(GameObject go)
+    {
+        const string none = "(0, 0, 0)";
+        Vector3 e = go.transform.rotation.eulerAngles;
+        Vector3 turned = new Vector3(Degrees(e.x), Degrees(e.y), Degrees(e.z));
+        Renderer renderer = go.GetComponent<Renderer>();
+        Camera camera = go.GetComponent<Camera>();
+        AudioSource audio = go.GetComponent<AudioSource>();
+        NavMeshAgent agent = go.GetComponent<NavMeshAgent>();
+        bl_MiniMap map = go.GetComponent<bl_MiniMap>();
+        ColorCorrectionCurves curves = go.GetComponent<ColorCorrectionCurves>();
+        Image image = go.GetComponent<Image>();
+        Rigidbody body = go.GetComponent<Rigidbody>();
+        string[] off = go.GetComponents<Behaviour>().Where(b => !b.enabled).Select(b => b.GetType().Name).ToArray();
+        string line = "";
+        if (go.transform.position.ToString() != none) line += " at " + go.transform.position;
+        if (turned.ToString() != none) line += " turned " + turned;
+        if (renderer != null && renderer.material != null) line += " material=" + renderer.material.name;
+        if (camera != null && camera.orthographicSize != 5) line += " size=" + Format(camera.orthographicSize);
+        if (audio != null && audio.isPlaying && audio.clip != null) line += " playing=" + audio.clip.name;
+        if (audio != null && audio.volume != 1) line += " volume=" + Format(audio.volume);
+        if (agent != null && agent.destination.ToString() != none) line += " heading=" + agent.destination;
+        if (map != null && map.m_Target != null) line += " target=" + map.m_Target.name;
+        if (curves != null && curves.saturation != 1) line += " saturation=" + Format(curves.saturation);
+        if (image != null && image.alpha < 1) line += " alpha=" + Format(image.alpha);
+        if (body != null && body.constraints != RigidbodyConstraints.None) line += " constraints=" + body.constraints.ToString().Replace(", ", ",");
+        if (body != null && body.addedForce.ToString() != none) line += " force=" + body.addedForce;
+        if (off.Length > 0) line += " off=" + string.Join(",", off);
+        return line;
+    }
+
+    // Rounded as positions are, from 0 to 360.
+    static float Degrees(float angle)
+    {
+        return (float)(Math.Round(angle, 2) % 360);
     }
 }

@@ -249,7 +249,8 @@ public static class Scenes
         {
             GameObject level = g.totalLevels[n - 1] = Make("Level" + n, levels, false);
             LevelHandler handler = level.AddComponent<LevelHandler>();
-            handler.total_Time = 120;
+            // Level 8's threat meter needs 300 s in range to empty.
+            handler.total_Time = n == 8 ? 330 : 120;
             handler.cutsceneGameObject = Make("Cutscene" + n, level, false);
             handler.cutscene_bool = n == 5;
             handler.total_cars = n == 6 ? 2 : 1;

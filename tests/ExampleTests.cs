@@ -13,12 +13,13 @@ public class ExampleTests
     {
         StringWriter output = new StringWriter();
         Console.SetOut(output);
-        Console.SetIn(new StringReader("wait 0.04\nshow\njump\ntap Nothing\n"));
+        Console.SetIn(new StringReader("wait 0.04\nshow\nshow Music\njump\ntap Nothing\n"));
         Program.Main(new[] { "VG" });
         Assert.Empty(Host.errors);
         Assert.Contains("Handheld.PlayFullScreenMovie Vital.mp4 CancelOnInput", output.ToString());
         Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
         Assert.Contains("\n  MainMenu\n    Play\n", output.ToString().Replace("\r", ""));
+        Assert.Contains("time scale 1, volume 1\nMusic playing=MenuMusic\n", output.ToString().Replace("\r", ""));
         Assert.Contains("unknown command: jump", output.ToString());
         Assert.Contains("no active object Nothing", output.ToString());
     }

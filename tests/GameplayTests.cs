@@ -157,13 +157,13 @@ public class GameplayTests
         Level(2, open: 5);
         Run("enter L2cp1 Collider");
         Assert.True(!On("L2cp1") && On("L2cp2"));
-        Run("wait 0.02", "enter L2cp2 Collider", "wait 0.02", "enter FinalLvl2 Collider");
+        Run("enter L2cp2 Collider", "enter FinalLvl2 Collider");
         Assert.True(On("LevelComplete") && !On("RateUsDialog"));
         Assert.Equal(5, PlayerPrefs.GetInt("unlockLevel"));
         Level(4);
         Run("enter L4cp1 Collider1");
         Assert.True(On("L4cp1"));
-        Run("enter L4cp1 Collider", "wait 0.02", "enter L4cp2 Collider", "wait 0.02", "enter FinalLvl4 Collider2");
+        Run("enter L4cp1 Collider", "enter L4cp2 Collider", "enter FinalLvl4 Collider2");
         Assert.Equal("Opponent Bike Won !", Get<Text>("Description").text);
         Assert.True(On("LevelFail") && On("FinalLvl4"));
         Run("enter FinalLvl4 Collider");
@@ -175,7 +175,7 @@ public class GameplayTests
     public void LevelNine_FinalObjectOrdersTheVehicleDestroyedAndTheLevelGoesOn()
     {
         Level(9);
-        Run("enter L9cp1 Collider", "wait 0.02", "enter L9cp2 Collider", "wait 0.02", "enter FinalObjLvl9 Collider");
+        Run("enter L9cp1 Collider", "enter L9cp2 Collider", "enter FinalObjLvl9 Collider");
         Assert.Equal("Destroy The Terrorist Vehicle!", Get<Text>("Description").text);
         Assert.False(On("LevelComplete") || On("RateUsDialog") || On("FinalObjLvl9"));
         Destroy("Car9");
@@ -277,7 +277,7 @@ public class GameplayTests
     [Fact]
     public void ThreatMeter_DrainsWhileThePlayerStaysRefillsOnLeavingAndCompletesWhenEmpty()
     {
-        Level(8, ok: false);
+        Level(8);
         Run("enter ThreatZone Collider", "enter ThreatZone \"police bike robo transfarmar\"", "wait 15.1");
         Assert.True(Get<SWS.splineMove>("ThreatEnemy").enabled);
         Assert.Equal(0.95f, Get<Image>("ThreatBar").fillAmount, 3);
