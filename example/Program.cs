@@ -209,8 +209,8 @@ public static class Program
         Slider slider = go.GetComponent<Slider>();
         Button button = go.GetComponent<Button>();
         if (text != null) line += " \"" + text.text + "\"";
-        if (image != null) line += " fill=" + image.fillAmount.ToString(CultureInfo.InvariantCulture);
-        if (slider != null) line += " value=" + slider.value.ToString(CultureInfo.InvariantCulture);
+        if (image != null) line += " fill=" + Format(image.fillAmount);
+        if (slider != null) line += " value=" + Format(slider.value);
         if (button != null && !button.interactable) line += " (not interactable)";
         Console.WriteLine(line + Details(go));
         for (int i = 0; i < t.childCount; i++) Show(t.GetChild(i), indent + "  ");
