@@ -35,12 +35,12 @@ public class EnemyCarAI : MonoBehaviour {
     void Update()
     {
         // once_1 makes the death sequence start a single time, even though fillAmount stays at or
-        // below zero every frame after.
+        // below zero every frame after; stop tells OnTriggerStay that it has started.
         if (healthBar.fillAmount <=0 && !once_1)
         {
             SoundManager_Script._instance.blastSound();
             StartCoroutine(stopEnemyCar());
-            once_1 = true;
+            once_1 = stop = true;
         }
         // Below half health the intact model is swapped for the damaged one once; dropping
         // straight from 1 to 0.3 still passes through this branch on that frame.
@@ -162,7 +162,7 @@ public class EnemyCarAI : MonoBehaviour {
             if (healthBar.fillAmount == 0)
             {
                 StartCoroutine(stopEnemyCar());
-                stop = true;
+                stop = once_1 = true;
             }
             else
                 healthBar.fillAmount -= healthFactor * Time.deltaTime;

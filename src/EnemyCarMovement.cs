@@ -33,8 +33,9 @@ public class EnemyCarMovement : MonoBehaviour {
         // Wraps to the first waypoint after the last, so the route loops forever.
         if(waypoint_Counter == l)
         { waypoint_Counter = 0; }
-        // The next waypoint is picked once the agent is within 5 units of the current one.
-        if (agent.remainingDistance < 5f)
+        // The next waypoint is picked once the agent's path to the current one is found and it is
+        // within 5 units of it.
+        if (!agent.pathPending && agent.remainingDistance < 5f)
         {
             agent.SetDestination(waypointsAll[waypoint_Counter].transform.position);
             waypoint_Counter++;

@@ -99,7 +99,8 @@ public class GameplayTests
         Run("enter FrontCone Car6", "wait 3.1");
         Assert.True(On("Car6Explosion") && On("Car6Camera") && On("Car6Damaged") && !On("Pause"));
         Assert.False(Get<EnemyCarMovement>("Car6").enabled || Get<NavMeshAgent>("Car6").enabled);
-        Assert.True(Get<Rigidbody>("Car6").addedForce.z >= 2500 && Get<Rigidbody>("Car6Wheel1") != null);
+        // The death sequence runs once, though both Update and the cone's stay see the empty bar.
+        Assert.True(Get<Rigidbody>("Car6").addedForce.z == 2500 && Get<Rigidbody>("Car6Wheel1") != null);
         Run("wait 5.02");
         Assert.Equal(0, Get<ColorCorrectionCurves>("Car6Camera").saturation);
         Run("wait 5");
