@@ -210,9 +210,11 @@ public class Gameplay_Script_Handler : MonoBehaviour
     {
         BikeCamera.SetActive(true);
         RoboCamera.SetActive(false);
+        RoboCameraMoving.SetActive(false);
 
         Bike.SetActive(true);
         Robo.SetActive(false);
+        RoboMoving.SetActive(false);
 
         CurrentActiveCamera = BikeCamera;
         isConvertedToBike = true;

@@ -56,6 +56,9 @@ public class RobotTransformation : MonoBehaviour
     {
         Gameplay_Script_Handler._instance.CurrentCutSceneObj.SetActive(false);
         GenericSingleton<SoundManager_Script>._instance.robotToBikeSound();
+        robotTransformation.transform.position = MovingRobo.transform.position;
+        robotTransformation.transform.rotation = MovingRobo.transform.rotation;
+        robotTransformation.SetActive(true);
         anim_RobotTransformation.CrossFade("RobotToBike");
         // The coroutine waits 1.5 s so the "RobotToBike" crossfade plays before the bike replaces
         // the robot at the robot's pose.

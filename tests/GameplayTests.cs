@@ -237,12 +237,13 @@ public class GameplayTests
         Run("tap ToRobot");
         Assert.True(On("Robot") && On("RoboCamera") && On("Joystick") && !On("police bike robo transfarmar") && !On("ToRobot"));
         Assert.Equal("Robot", Get<bl_MiniMap>("MiniMap").m_Target.name);
-        Run("move Robot 3 0 7", "wait 2.02");
+        Run("wait 2.02");
         Assert.True(On("MyRobo") && On("RoboCameraMoving") && !On("Robot"));
-        Run("tap Pause", "tap Resume", "tap ToBike");
-        Assert.True(Logged("Robot Animation.CrossFade RobotToBike"));
+        Run("move MyRobo 3 0 7", "tap Pause", "tap Resume", "tap ToBike");
+        Assert.True(On("Robot") && Logged("Robot Animation.CrossFade RobotToBike"));
         Run("wait 1.52");
-        Assert.True(On("BikeCamera") && On("ToRobot") && !On("Joystick"));
+        Assert.True(On("BikeCamera") && On("ToRobot") && !On("Joystick") && !On("Robot"));
+        Assert.False(On("MyRobo") || On("RoboCameraMoving"));
         Assert.Equal("(3, 0, 7)", Obj("police bike robo transfarmar").transform.position.ToString());
         Assert.Equal("police bike robo transfarmar", Get<bl_MiniMap>("MiniMap").m_Target.name);
     }
