@@ -24,9 +24,9 @@ public class Hint_Populate_Data : MonoBehaviour {
     IEnumerator showHint()
     {
         display_hintNumber = Random.Range(0, hint_data.Length);
-        // A repeat of the previous hint is skipped by picking again at once; with a single hint
-        // this recursion never yields.
-        if (display_hintNumber != previousHint)
+        // A repeat of the previous hint is skipped by picking again at once, unless it is the
+        // only hint.
+        if (display_hintNumber != previousHint || hint_data.Length == 1)
         {
             GetComponent<Text>().text = "Hint: " + hint_data[display_hintNumber];
             previousHint = display_hintNumber;

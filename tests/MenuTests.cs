@@ -40,7 +40,7 @@ public class MenuTests
         }
     }
 
-    // Job 3, with two hints, which must take turns.
+    // Job 3, with two hints, which must take turns, and with one.
     [Fact]
     public void LoadingHints_ChangeEveryTwoSecondsNeverTheSameTwiceRunning()
     {
@@ -57,6 +57,12 @@ public class MenuTests
         Assert.NotEqual(first, hint.text);
         Run("wait 2");
         Assert.Equal(first, hint.text);
+        // A single hint is shown again rather than picked over and over.
+        Start();
+        Run("wait 0.02");
+        Get<Hint_Populate_Data>("Hint").hint_data = new[] { "C" };
+        Run("wait 2.1");
+        Assert.Equal("Hint: C", Get<Text>("Hint").text);
     }
 
     // Job 4
