@@ -26,7 +26,8 @@ public class GenericSingleton<T> : MonoBehaviour where T : Component {
 
     public virtual void Awake()
     {
-        if (instance == null)
+        // _instance may already have found this object before its Awake.
+        if (instance == null || instance == this)
         {
             instance = this as T;
             DontDestroyOnLoad(gameObject);

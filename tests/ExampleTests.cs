@@ -37,5 +37,14 @@ public class ExampleTests
         Assert.Single(Host.objects, o => o.name == "SoundManager");
         AudioSource music = Get<AudioSource>("Music");
         Assert.True(music.isPlaying && music.clip.name == "GameplayMusic");
+        // A menu whose first script reads _instance before the sound manager's Awake keeps that sound manager.
+        Host.Reset();
+        Host.AddScene(1, "MainMenu", () => { Scenes.Menu(); kept = SoundManager_Script._instance; });
+        Host.AddScene(2, "Level1", Scenes.Gameplay);
+        SceneManager.LoadScene(1);
+        Run("wait 0.04");
+        Assert.Same(kept, SoundManager_Script._instance);
+        Run("tap Play", "tap Level1", "tap PlayLevel", "wait 0.04");
+        Assert.Same(kept, SoundManager_Script._instance);
     }
 }
