@@ -139,7 +139,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
     {
         switchImage.SetActive(true);
         // Forces the overlay fully opaque, then fades it out over 2 seconds for a cut to black.
-        switchImage.GetComponent<Image>().CrossFadeAlpha(1, 0.01f, true);
+        switchImage.GetComponent<Image>().CrossFadeAlpha(1, 0f, true);
         switchImage.GetComponent<Image>().CrossFadeAlpha(0, 2, true);
     }
     public void ConvertOppoBike1ToRobo()
